@@ -57,7 +57,7 @@ namespace AlliedGalaxies
             int i = fireballs.Count - 1;
             while (i >= 0)
             {
-                if (fireball.IsCircleColliding(Player.BaseSprite.WorldLocation, 32.0f))
+                if (fireballs[i].IsCircleColliding(Player.BaseSprite.WorldLocation, 32.0f))
                 {
                     explosionEffect.Play();
                     EffectsManager.AddExplosion(Player.BaseSprite.WorldLocation, Player.BaseSprite.Velocity / 30);
@@ -86,7 +86,7 @@ namespace AlliedGalaxies
             for (int i = 0; i < fireballs.Count; i++)
             {
         
-                fireball.Update(gameTime);
+                fireballs[i].Update(gameTime);
 
                 if (fireballs[i].WorldLocation.X <= -1)
                     fireballs.RemoveAt(i);
