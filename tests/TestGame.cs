@@ -102,6 +102,16 @@ namespace AlliedGalaxies.Tests
         /// </summary>
         public void Click(string button) => ((menuButton)this[button]).isClicked = true;
 
+        /// <summary>
+        /// Clicks a button of the title screen and lets the game take one step
+        /// </summary>
+        public void Press(string button)
+        {
+            State = "TitleScreen";
+            Click(button);
+            Step();
+        }
+
         public bool Exited => (bool)typeof(Game).GetField("_shouldExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
 
         /// <summary>
