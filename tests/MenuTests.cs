@@ -112,7 +112,6 @@ namespace AlliedGalaxies.Tests
             Assert.Same(game["fireSong"], MediaPlayer.Queue.ActiveSong);
             Assert.Equal(MediaState.Playing, MediaPlayer.State);
             game.Press("tutorialButton");
-            game.Step();
             Assert.Equal(MediaState.Stopped, MediaPlayer.State);
         });
 

@@ -66,6 +66,7 @@ namespace AlliedGalaxies.Tests
             Static(typeof(WeaponManager), "rand", new Random());
             Hold();
             RunOneFrame();
+            GameManager.StartNewGame();
         }
 
         public void Step(int frames = 1)
@@ -103,13 +104,13 @@ namespace AlliedGalaxies.Tests
         public void Click(string button) => ((menuButton)this[button]).isClicked = true;
 
         /// <summary>
-        /// Clicks a button of the title screen and lets the game take one step
+        /// Clicks a button of the title screen and lets the game go on to its screen
         /// </summary>
         public void Press(string button)
         {
             State = "TitleScreen";
             Click(button);
-            Step();
+            Step(2);
         }
 
         public bool Exited => (bool)typeof(Game).GetField("_shouldExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
