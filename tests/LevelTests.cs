@@ -65,6 +65,7 @@ namespace AlliedGalaxies.Tests
             game.State = level;
             List<Sprite> hazards = (List<Sprite>)TestGame.Static(hazard, list);
             hazards.Clear();
+            TestGame.Static(hazard, "initialTimer", 0f);
             hazard.GetMethod(add).Invoke(null, null);
             hazard.GetMethod(add).Invoke(null, null);
             Vector2[] before = hazards.Select(h => h.WorldLocation).ToArray();
