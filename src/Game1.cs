@@ -324,6 +324,10 @@ namespace AlliedGalaxies
                         MediaPlayer.Pause();
                         MediaPlayer.Play(fireSong);
                         GameManager.StartNewGame();
+                        Player.lives = 5;
+                        gameTimer = 500;
+                        GameManager.runningTotalScore = 0;
+                        gameTimerScore = 0;
                         gameState = GameState.PlayingLevel1;
                     }
                     playButton.Update(mouse, clickEffect);

@@ -131,20 +131,32 @@ namespace AlliedGalaxies.Tests
         });
 
         [Fact]
-        public void EndScreen_ShowsThePointsPlusTheTimeLeft_ThenTheTitleAfter6Seconds() => GameThread.Play(game =>
+        public void EndScreen_ShowsThePointsPlusTheTimeLeft_ThenTheTitleAfter6Seconds_AndTheNextRunStartsAfresh() => GameThread.Play(game =>
         {
             game.Press("playButton");
+            Player.lives = 2;
+            game["gameTimer"] = 300f;
             game.State = "WaveComplete3";
             GameManager.runningTotalScore = 250;
             game.Seconds(3);
             Assert.Equal("CreditsScore", game.State);
             game.Step();
-            Assert.InRange((float)game["gameTimerScore"], 499, 500);
-            Assert.Equal(250 + (float)game["gameTimerScore"], (float)game["overallScore"]);
+            Assert.Equal(300f, (float)game["gameTimerScore"]);
+            Assert.Equal(550f, (float)game["overallScore"]);
 
             game.Seconds(6);
             Assert.Equal("TitleScreen", game.State);
             Assert.Same(game["titleSong"], MediaPlayer.Queue.ActiveSong);
+
+            game.Press("playButton");
+            Assert.Equal(5, Player.lives);
+            Assert.InRange((float)game["gameTimer"], 499, 500);
+            Player.lives = 1;
+            Player.health = 10;
+            WeaponManager.AddShotEnemy(Player.BaseSprite.WorldLocation, Vector2.Zero, 0);
+            game.Step(2);
+            Assert.Equal("GameOver", game.State);
+            Assert.InRange((float)game["overallScore"], 499, 500);
         });
 
         /// <summary>
