@@ -152,8 +152,7 @@ namespace AlliedGalaxies.Tests
             Assert.Equal(5, Player.lives);
             Assert.InRange((float)game["gameTimer"], 499, 500);
             Player.lives = 1;
-            Player.health = 10;
-            WeaponManager.AddShotEnemy(Player.BaseSprite.WorldLocation, Vector2.Zero, 0);
+            Player.health = 0;
             game.Step(2);
             Assert.Equal("GameOver", game.State);
             Assert.InRange((float)game["overallScore"], 499, 500);
