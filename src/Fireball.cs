@@ -46,7 +46,7 @@ namespace AlliedGalaxies
 
             for (int i = 1; i < baseFrameCount1; i++)
             {
-                fireball.AddFrame(new Rectangle(baseInitialFrame1.X + (height * i), baseInitialFrame1.Y, width, height));
+                fireball.AddFrame(new Rectangle(baseInitialFrame1.X + (width * i), baseInitialFrame1.Y, width, height));
             }
 
             fireballs.Add(fireball);
@@ -83,7 +83,7 @@ namespace AlliedGalaxies
 
             }
 
-            for (int i = 0; i < fireballs.Count; i++)
+            for (int i = fireballs.Count - 1; i >= 0; i--)
             {
         
                 fireballs[i].Update(gameTime);

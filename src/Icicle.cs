@@ -44,7 +44,7 @@ namespace AlliedGalaxies
 
             for (int i = 1; i < baseFrameCount1; i++)
             {
-                ice.AddFrame(new Rectangle(baseInitialFrame1.X + (height * i), baseInitialFrame1.Y, width, height));
+                ice.AddFrame(new Rectangle(baseInitialFrame1.X + (width * i), baseInitialFrame1.Y, width, height));
             }
 
             iceList.Add(ice);
@@ -81,12 +81,12 @@ namespace AlliedGalaxies
 
             }
 
-            for (int i = 0; i < iceList.Count; i++)
+            for (int i = iceList.Count - 1; i >= 0; i--)
             {
         
                 iceList[i].Update(gameTime);
 
-                if (iceList[i].WorldLocation.X <= -1)
+                if (iceList[i].WorldLocation.Y >= Camera.ViewPortHeight)
                     iceList.RemoveAt(i);
             }
 

@@ -53,11 +53,11 @@ namespace AlliedGalaxies
             int width = baseInitialFrame1.Width;
             int height = baseInitialFrame1.Height;
 
-            // Frame 0 comes from the constructor, and each further frame steps right by height *
+            // Frame 0 comes from the constructor, and each further frame steps right by width *
             // i, so a 32x32 first frame at X 0 with a count of 4 adds frames at X 32, 64 and 96.
             for (int i = 1; i < baseFrameCount1; i++)
             {
-                meteor.AddFrame(new Rectangle(baseInitialFrame1.X + (height * i),
+                meteor.AddFrame(new Rectangle(baseInitialFrame1.X + (width * i),
                     baseInitialFrame1.Y, width, height));
             }
 
@@ -96,7 +96,7 @@ namespace AlliedGalaxies
                 initialTimer = 0;
             }
 
-            for (int i = 0; i < meteors.Count; i++)
+            for (int i = meteors.Count - 1; i >= 0; i--)
             {
                 meteors[i].Update(gameTime);
 

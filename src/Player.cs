@@ -67,7 +67,7 @@ namespace AlliedGalaxies
 
             for (int i = 1; i < baseFrameCount; i++)
             {
-                BaseSprite.AddFrame(new Rectangle(baseInitialFrame.X + (height * i), baseInitialFrame.Y, width, height));
+                BaseSprite.AddFrame(new Rectangle(baseInitialFrame.X + (width * i), baseInitialFrame.Y, width, height));
             }
         }
 
