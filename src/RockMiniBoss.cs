@@ -77,8 +77,8 @@ namespace AlliedGalaxies
             // The spawn point sits 160 pixels above the texture's vertical midpoint.
             newBullet.position = new Vector2(position.X + newBullet.velocity.X, position.Y + (texture.Height / 2) - 160);
             newBullet.isVisible = true;
-            // The cap counts the static list shared by every instance, and ShootRocket uses the
-            // same check.
+            // The cap counts the static list shared by every instance, and ShootRocket caps on the
+            // rockets list the same way.
             if (bullets.Count() < 5)
             {
                 WeaponManager.AddShotBoss(newBullet.position, new Vector2(-1000, 0), 0);
@@ -92,7 +92,7 @@ namespace AlliedGalaxies
             newRocket.velocity.X = velocity.X;
             newRocket.position = new Vector2(position.X + newRocket.velocity.X, position.Y + (texture.Height / 2) - 160);
             newRocket.isVisible = true;
-            if (bullets.Count() < 5)
+            if (rockets.Count() < 5)
             {
                 WeaponManager.AddRocketBoss(newRocket.position, new Vector2(-1000, 0), 0);
             }

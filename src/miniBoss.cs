@@ -119,7 +119,7 @@ namespace AlliedGalaxies
             bullet.velocity.X = velocity.X;
             bullet.position = new Vector2(position.X + bullet.velocity.X, position.Y + texture.Height / 2 - 160);
             bullet.isVisible = true;
-            if (bullets.Count() < 5)
+            if (rockets.Count() < 5)
             {
                 WeaponManager.AddRocketBoss(bullet.position, new Vector2(-1000, 0), 0);
             }
