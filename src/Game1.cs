@@ -370,6 +370,7 @@ namespace AlliedGalaxies
                     if (backButton.isClicked == true)
                     {
                         gameState = GameState.TitleScreen;
+                        creditsTimer = 0;
                     }
                     break;
 
@@ -385,6 +386,7 @@ namespace AlliedGalaxies
                     }
                     else
                     {
+                        cutscenePlayer.Stop();
                         gameState = GameState.TitleScreen;
                     }
                     break;
@@ -460,6 +462,7 @@ namespace AlliedGalaxies
                         (gameTime.ElapsedGameTime.TotalSeconds);
                     if (gameOverTimer > gameOverDelay)
                     {
+                        MediaPlayer.Play(titleSong);
                         gameState = GameState.TitleScreen;
                         gameOverTimer = 0;
                     }
@@ -552,6 +555,7 @@ namespace AlliedGalaxies
                             GameManager.StartNewGame();
                             gameState = GameState.BonusLevel1;
                             gameTimer = 500;
+                            bonusTimer = 0;
                             waveCompleteTimer = 0;
                         }
                         else
@@ -736,6 +740,7 @@ namespace AlliedGalaxies
                             GameManager.StartNewGame();
                             gameState = GameState.BonusLevel2;
                             gameTimer = 500;
+                            bonusTimer = 0;
                             waveCompleteTimer = 0;
                         }
                         else
@@ -923,6 +928,7 @@ namespace AlliedGalaxies
                             GameManager.StartNewGame();
                             gameState = GameState.BonusLevel3;
                             gameTimer = 500;
+                            bonusTimer = 0;
                             waveCompleteTimer = 0;
                         }
                         else

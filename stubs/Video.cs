@@ -57,7 +57,7 @@ namespace AlliedGalaxies
         {
             get
             {
-                if (video == null || clock.Elapsed >= video.Duration)
+                if (video == null || !clock.IsRunning || clock.Elapsed >= video.Duration)
                     return MediaState.Stopped;
                 return MediaState.Playing;
             }
@@ -69,6 +69,11 @@ namespace AlliedGalaxies
             frame = new Texture2D(video.GraphicsDevice, video.Width, video.Height);
             frame.SetData(new Color[video.Width * video.Height]);
             clock.Restart();
+        }
+
+        public void Stop()
+        {
+            clock.Reset();
         }
 
         public Texture2D GetTexture()

@@ -30,6 +30,7 @@ namespace AlliedGalaxies.Tests
                     Thread.Sleep(100);
             game.Step();
             Assert.Equal("TitleScreen", game.State);
+            Assert.Equal(MediaState.Stopped, player.State);
         });
     }
 }
