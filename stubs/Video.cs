@@ -57,7 +57,7 @@ namespace AlliedGalaxies
         {
             get
             {
-                if (video == null || !clock.IsRunning || clock.Elapsed >= video.Duration)
+                if (!clock.IsRunning || clock.Elapsed >= video.Duration)
                     return MediaState.Stopped;
                 return MediaState.Playing;
             }
