@@ -514,7 +514,7 @@ namespace AlliedGalaxies
                             if (bossTimer > bossDelay)
                             {
                                 LoadMiniBoss1();
-                                foreach (miniBoss boss in miniBoss.miniBoss5)
+                                foreach (miniBoss boss in miniBoss.miniBosses)
                                 {
                                     boss.Update(graphics.GraphicsDevice, gameTime, enemygunEffect);
                                 }
@@ -613,7 +613,7 @@ namespace AlliedGalaxies
                             if (bossTimer > bossDelay)
                             {
                                 LoadMiniBoss1();
-                                foreach (miniBoss boss in miniBoss.miniBoss5)
+                                foreach (miniBoss boss in miniBoss.miniBosses)
                                 {
                                     boss.Update(graphics.GraphicsDevice, gameTime, enemygunEffect);
                                 }
@@ -699,7 +699,7 @@ namespace AlliedGalaxies
                             if (bossTimer > bossDelay)
                             {
                                 LoadMiniBoss2();
-                                foreach (miniBoss boss in miniBoss.miniBoss5)
+                                foreach (miniBoss boss in miniBoss.miniBosses)
                                 {
                                     boss.Update(graphics.GraphicsDevice, gameTime, enemygunEffect);
                                 }
@@ -800,7 +800,7 @@ namespace AlliedGalaxies
                             if (bossTimer > bossDelay)
                             {
                                 LoadMiniBoss2();
-                                foreach (miniBoss boss in miniBoss.miniBoss5)
+                                foreach (miniBoss boss in miniBoss.miniBosses)
                                 {
                                     boss.Update(graphics.GraphicsDevice, gameTime, enemygunEffect);
                                 }
@@ -887,7 +887,7 @@ namespace AlliedGalaxies
                             if (bossTimer > bossDelay)
                             {
                                 LoadMiniBoss3();
-                                foreach (RockMiniBoss boss in RockMiniBoss.miniBoss15)
+                                foreach (RockMiniBoss boss in RockMiniBoss.rockMiniBosses)
                                 {
                                     boss.Update(graphics.GraphicsDevice, gameTime, enemygunEffect);
                                 }
@@ -987,7 +987,7 @@ namespace AlliedGalaxies
                             if (bossTimer > bossDelay)
                             {
                                 LoadMiniBoss3();
-                                foreach (RockMiniBoss boss in RockMiniBoss.miniBoss15)
+                                foreach (RockMiniBoss boss in RockMiniBoss.rockMiniBosses)
                                 {
                                     boss.Update(graphics.GraphicsDevice, gameTime, enemygunEffect);
                                 }
@@ -1060,18 +1060,18 @@ namespace AlliedGalaxies
         public void LoadMiniBoss1()
         {
             int randomLocation= random.Next(100, 400);
-                if (miniBoss.miniBoss5.Count() < 1)
+                if (miniBoss.miniBosses.Count() < 1)
                 {
-                    miniBoss.miniBoss5.Add(new miniBoss(spritesheet,
+                    miniBoss.miniBosses.Add(new miniBoss(spritesheet,
                         Content.Load<Texture2D>("bullet"),
                         Content.Load<Texture2D>("rocket"),
                         new Vector2(700, randomLocation)));
                 }
-                for (int i = 0; i < miniBoss.miniBoss5.Count; i++)
+                for (int i = 0; i < miniBoss.miniBosses.Count; i++)
                 {
-                    if (!miniBoss.miniBoss5[i].isVisible)
+                    if (!miniBoss.miniBosses[i].isVisible)
                     {
-                        miniBoss.miniBoss5.RemoveAt(i);
+                        miniBoss.miniBosses.RemoveAt(i);
                         i--;
                     }
                 }
@@ -1080,18 +1080,18 @@ namespace AlliedGalaxies
         public void LoadMiniBoss2()
         {
             int randomLocation = random.Next(100, 400);
-            if (miniBoss.miniBoss5.Count() < 1)
+            if (miniBoss.miniBosses.Count() < 1)
             {
-                miniBoss.miniBoss5.Add(new miniBoss(spritesheet,
+                miniBoss.miniBosses.Add(new miniBoss(spritesheet,
                     Content.Load<Texture2D>("bullet"),
                     Content.Load<Texture2D>("rocket"),
                     new Vector2(700, randomLocation)));
             }
-            for (int i = 0; i < miniBoss.miniBoss5.Count; i++)
+            for (int i = 0; i < miniBoss.miniBosses.Count; i++)
             {
-                if (!miniBoss.miniBoss5[i].isVisible)
+                if (!miniBoss.miniBosses[i].isVisible)
                 {
-                    miniBoss.miniBoss5.RemoveAt(i);
+                    miniBoss.miniBosses.RemoveAt(i);
                     i--;
                 }
             }
@@ -1101,18 +1101,18 @@ namespace AlliedGalaxies
         public void LoadMiniBoss3()
         {
             int randomLocation = random.Next(100, 400);
-            if (RockMiniBoss.miniBoss15.Count() < 1)
+            if (RockMiniBoss.rockMiniBosses.Count() < 1)
             {
-                RockMiniBoss.miniBoss15.Add(new RockMiniBoss(spritesheet,
+                RockMiniBoss.rockMiniBosses.Add(new RockMiniBoss(spritesheet,
                     Content.Load<Texture2D>("bullet"),
                     Content.Load<Texture2D>("rocket"),
                     new Vector2(700, randomLocation)));
             }
-            for (int i = 0; i < RockMiniBoss.miniBoss15.Count; i++)
+            for (int i = 0; i < RockMiniBoss.rockMiniBosses.Count; i++)
             {
-                if (!RockMiniBoss.miniBoss15[i].isVisible)
+                if (!RockMiniBoss.rockMiniBosses[i].isVisible)
                 {
-                    RockMiniBoss.miniBoss15.RemoveAt(i);
+                    RockMiniBoss.rockMiniBosses.RemoveAt(i);
                     i--;
                 }
             }
@@ -1157,11 +1157,11 @@ namespace AlliedGalaxies
                     i--;
                 }
             }
-            for (int i = 0; i < RockMiniBoss.miniBoss15.Count; i++)
+            for (int i = 0; i < RockMiniBoss.rockMiniBosses.Count; i++)
             {
-                if (!RockMiniBoss.miniBoss15[i].isVisible)
+                if (!RockMiniBoss.rockMiniBosses[i].isVisible)
                 {
-                    RockMiniBoss.miniBoss15.RemoveAt(i);
+                    RockMiniBoss.rockMiniBosses.RemoveAt(i);
                     i--;
                 }
             }
@@ -1203,11 +1203,11 @@ namespace AlliedGalaxies
                     i--;
                 }
             }
-            for (int i = 0; i < miniBoss.miniBoss5.Count; i++)
+            for (int i = 0; i < miniBoss.miniBosses.Count; i++)
             {
-                if (!miniBoss.miniBoss5[i].isVisible)
+                if (!miniBoss.miniBosses[i].isVisible)
                 {
-                    miniBoss.miniBoss5.RemoveAt(i);
+                    miniBoss.miniBosses.RemoveAt(i);
                     i--;
                 }
             }
@@ -1316,7 +1316,7 @@ namespace AlliedGalaxies
                     if (bossTimer > bossDelay)
                     {
                         
-                        foreach (miniBoss boss in miniBoss.miniBoss5)
+                        foreach (miniBoss boss in miniBoss.miniBosses)
                         {
                             boss.Draw(spriteBatch, new Rectangle(160, 0, 32, 32), 5);
                         }
@@ -1367,7 +1367,7 @@ namespace AlliedGalaxies
                     if (bossTimer > bossDelay)
                     {
                         
-                        foreach (miniBoss boss in miniBoss.miniBoss5)
+                        foreach (miniBoss boss in miniBoss.miniBosses)
                         {
                             boss.Draw(spriteBatch, new Rectangle(160, 64, 32, 32), 5);
                         }
@@ -1418,7 +1418,7 @@ namespace AlliedGalaxies
                     if (bossTimer > bossDelay)
                     {
                         
-                        foreach (RockMiniBoss boss in RockMiniBoss.miniBoss15)
+                        foreach (RockMiniBoss boss in RockMiniBoss.rockMiniBosses)
                         {
                             boss.Draw(spriteBatch, new Rectangle(160, 96, 32, 32), 5);
                         }
@@ -1473,7 +1473,7 @@ namespace AlliedGalaxies
                     if (bossTimer > bossDelay)
                     {
                         
-                        foreach (miniBoss boss in miniBoss.miniBoss5)
+                        foreach (miniBoss boss in miniBoss.miniBosses)
                         {
                             boss.Draw(spriteBatch, new Rectangle(160, 0, 32, 32), 5);
                         }
@@ -1528,7 +1528,7 @@ namespace AlliedGalaxies
                     if (bossTimer > bossDelay)
                     {
                         
-                        foreach (miniBoss boss in miniBoss.miniBoss5 )
+                        foreach (miniBoss boss in miniBoss.miniBosses )
                         {
                             boss.Draw(spriteBatch, new Rectangle(160, 64, 32, 32), 5);
                         }
@@ -1584,7 +1584,7 @@ namespace AlliedGalaxies
                     if (bossTimer > bossDelay)
                     {
                         
-                        foreach (RockMiniBoss boss in RockMiniBoss.miniBoss15)
+                        foreach (RockMiniBoss boss in RockMiniBoss.rockMiniBosses)
                         {
                             boss.Draw(spriteBatch, new Rectangle(160, 96, 32, 32), 5);
                         }
@@ -1625,37 +1625,37 @@ namespace AlliedGalaxies
             {
                 spriteBatch.DrawString(pericles14, "L E V E L   1   C O M P L E T E D !",
                 new Vector2(250, 250), Color.White);
-                miniBoss.miniBoss5.Clear();
+                miniBoss.miniBosses.Clear();
             }
             if (gameState == GameState.WaveComplete2)
             {
                 spriteBatch.DrawString(pericles14, "L E V E L   2   C O M P L E T E D !",
                 new Vector2(250, 250), Color.White);
-                miniBoss.miniBoss5.Clear();
+                miniBoss.miniBosses.Clear();
             }
             if (gameState == GameState.WaveComplete3)
             {
                 spriteBatch.DrawString(pericles14, "L E V E L   3   C O M P L E T E D !",
                 new Vector2(250, 250), Color.White);
-                RockMiniBoss.miniBoss15.Clear();
+                RockMiniBoss.rockMiniBosses.Clear();
             }
             if (gameState == GameState.WaveComplete4)
             {
                 spriteBatch.DrawString(pericles14, "B O N U S  L E V E L  1   C O M P L E T E D !",
                 new Vector2(250, 250), Color.White);
-                miniBoss.miniBoss5.Clear();
+                miniBoss.miniBosses.Clear();
             }
             if (gameState == GameState.WaveComplete5)
             {
                 spriteBatch.DrawString(pericles14, "B O N U S  L E V E L  2   C O M P L E T E D !",
                 new Vector2(250, 250), Color.White);
-                miniBoss.miniBoss5.Clear();
+                miniBoss.miniBosses.Clear();
             }
             if (gameState == GameState.WaveComplete6)
             {
                 spriteBatch.DrawString(pericles14, "B O N U S  L E V E L  3   C O M P L E T E D !",
                 new Vector2(250, 250), Color.White);
-                RockMiniBoss.miniBoss15.Clear();
+                RockMiniBoss.rockMiniBosses.Clear();
             }
             if (gameState == GameState.TutorialOver)
             {

@@ -16,7 +16,7 @@ namespace AlliedGalaxies
             CurrentLevel++;
             Player.BaseSprite.WorldLocation = PlayerStartLoc;
             WeaponManager.CurrentWeaponType = WeaponManager.WeaponType.Normal;
-            miniBoss.miniBoss5.Clear();
+            miniBoss.miniBosses.Clear();
             WeaponManager.Shots.Clear();
             WeaponManager.shotsEnemy.Clear();
             WeaponManager.shotsMiniBoss1.Clear();

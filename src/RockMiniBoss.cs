@@ -109,7 +109,7 @@ namespace AlliedGalaxies
         }
         public static List<Bullets> bullets = new List<Bullets>();
         public static List<Rocket> rockets = new List<Rocket>();
-        public static List<RockMiniBoss> miniBoss15 = new List<RockMiniBoss>();
+        public static List<RockMiniBoss> rockMiniBosses = new List<RockMiniBoss>();
 
     }
 }

@@ -205,9 +205,9 @@ namespace AlliedGalaxies
                 if (enemyHit(enemy.position, enemy.CollisionRadius, explosionEffect))
                     enemy.isVisible = false;
 
-            foreach (miniBoss boss in miniBoss.miniBoss5)
+            foreach (miniBoss boss in miniBoss.miniBosses)
                 bossHit(boss.position, boss.CollisionRadius, explosionEffect);
-            foreach (RockMiniBoss boss in RockMiniBoss.miniBoss15)
+            foreach (RockMiniBoss boss in RockMiniBoss.rockMiniBosses)
                 bossHit(boss.position, boss.CollisionRadius, explosionEffect);
 
             int hits = touchPlayer(shotsEnemy) + touchPlayer(shotsMiniBoss1);

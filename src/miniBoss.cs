@@ -20,7 +20,7 @@ namespace AlliedGalaxies
         // Enemy 1 bullets
         public static List<Bullets> bullets = new List<Bullets>();
         public static List<Rocket> rockets = new List<Rocket>();
-        public static List<miniBoss> miniBoss5 = new List<miniBoss>();
+        public static List<miniBoss> miniBosses = new List<miniBoss>();
 
         //In Game variables
         public int CollisionRadius = 14;

@@ -32,11 +32,11 @@ namespace AlliedGalaxies.Tests
 
             GameManager.Score = bossScore;
             game.Seconds(2.9);
-            Assert.Empty(miniBoss.miniBoss5);
-            Assert.Empty(RockMiniBoss.miniBoss15);
+            Assert.Empty(miniBoss.miniBosses);
+            Assert.Empty(RockMiniBoss.rockMiniBosses);
             game.Seconds(0.2);
-            Func<Vector2> boss = level.EndsWith("3") ? () => RockMiniBoss.miniBoss15.Single().position
-                : () => miniBoss.miniBoss5.Single().position;
+            Func<Vector2> boss = level.EndsWith("3") ? () => RockMiniBoss.rockMiniBosses.Single().position
+                : () => miniBoss.miniBosses.Single().position;
 
             WeaponManager.collectableCount = diamond ? 1 : 0;
             int lives = Player.lives;

@@ -46,7 +46,7 @@ namespace AlliedGalaxies.Tests
         {
             Texture2D sheet = (Texture2D)game["spritesheet"];
             SoundEffect explosion = (SoundEffect)game["explosionEffect"];
-            miniBoss.miniBoss5.Add(new miniBoss(sheet, null, null, new Vector2(400, 200)));
+            miniBoss.miniBosses.Add(new miniBoss(sheet, null, null, new Vector2(400, 200)));
             for (int shot = 1; shot <= 7; shot++)
             {
                 WeaponManager.FireWeapon(new Vector2(400, 200), Vector2.Zero);
@@ -56,7 +56,7 @@ namespace AlliedGalaxies.Tests
             Assert.Equal(2, WeaponManager.Shots.Count);
 
             GameManager.StartNewWave();
-            RockMiniBoss.miniBoss15.Add(new RockMiniBoss(sheet, null, null, new Vector2(400, 200)));
+            RockMiniBoss.rockMiniBosses.Add(new RockMiniBoss(sheet, null, null, new Vector2(400, 200)));
             WeaponManager.FireWeapon(new Vector2(400, 200), Vector2.Zero);
             WeaponManager.Update(Elapsed(0), explosion);
             Assert.Equal(1, WeaponManager.count);

@@ -60,7 +60,7 @@ namespace AlliedGalaxies.Tests
             EnemyIce2.iceEnemy2.Clear();
             EnemyRock.rockEnemy.Clear();
             EnemyRock2.rockEnemy2.Clear();
-            RockMiniBoss.miniBoss15.Clear();
+            RockMiniBoss.rockMiniBosses.Clear();
             Icicle.iceList.Clear();
             Meteor.meteors.Clear();
             Static(typeof(WeaponManager), "rand", new Random());
