@@ -19,14 +19,14 @@ namespace AlliedGalaxies
             miniBoss.miniBosses.Clear();
             WeaponManager.Shots.Clear();
             WeaponManager.shotsEnemy.Clear();
-            WeaponManager.shotsMiniBoss1.Clear();
+            WeaponManager.shotsMiniBoss.Clear();
             WeaponManager.PowerUps.Clear();
             EffectsManager.Effects.Clear();
             Enemy.enemies.Clear();
             Fireball.fireballs.Clear();
             Enemy1.enemies.Clear();
             WeaponManager.PowerUps.Clear();
-            WeaponManager.Collectable1.Clear();
+            WeaponManager.Collectables.Clear();
             WeaponManager.count = 0;
             WeaponManager.collectableCount = 0;
         }

@@ -25,9 +25,9 @@ namespace AlliedGalaxies
 
         public static List<Sprite> Shots = new List<Sprite>();
         public static List<Sprite> shotsEnemy = new List<Sprite>();
-        public static List<Sprite> shotsMiniBoss1 = new List<Sprite>();
+        public static List<Sprite> shotsMiniBoss = new List<Sprite>();
         public static List<Sprite> PowerUps = new List<Sprite>();
-        public static List<Sprite> Collectable1 = new List<Sprite>();
+        public static List<Sprite> Collectables = new List<Sprite>();
 
         /// <summary>
         /// Hits on the boss of the level; Game1 ends the level at five
@@ -75,12 +75,12 @@ namespace AlliedGalaxies
 
         public static void AddShotBoss(Vector2 location, Vector2 velocity, int frame)
         {
-            addShot(shotsMiniBoss1, bossShotRectangle, location, velocity, frame);
+            addShot(shotsMiniBoss, bossShotRectangle, location, velocity, frame);
         }
 
         public static void AddRocketBoss(Vector2 location, Vector2 velocity, int frame)
         {
-            addShot(shotsMiniBoss1, rocketRectangle, location, velocity, frame);
+            addShot(shotsMiniBoss, rocketRectangle, location, velocity, frame);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace AlliedGalaxies
             if (roll < powerUpChance)
                 PowerUps.Add(new Sprite(location, Texture, powerUpRectangle, pickUpVelocity));
             else if (roll < powerUpChance + collectableChance)
-                Collectable1.Add(new Sprite(location, Texture, collectableRectangle, pickUpVelocity));
+                Collectables.Add(new Sprite(location, Texture, collectableRectangle, pickUpVelocity));
             return true;
         }
 
@@ -182,9 +182,9 @@ namespace AlliedGalaxies
 
             updateSprites(Shots, gameTime);
             updateSprites(shotsEnemy, gameTime);
-            updateSprites(shotsMiniBoss1, gameTime);
+            updateSprites(shotsMiniBoss, gameTime);
             updateSprites(PowerUps, gameTime);
-            updateSprites(Collectable1, gameTime);
+            updateSprites(Collectables, gameTime);
 
             foreach (Enemy enemy in Enemy.enemies)
                 if (enemyHit(enemy.position, enemy.CollisionRadius, explosionEffect))
@@ -210,7 +210,7 @@ namespace AlliedGalaxies
             foreach (RockMiniBoss boss in RockMiniBoss.rockMiniBosses)
                 bossHit(boss.position, boss.CollisionRadius, explosionEffect);
 
-            int hits = touchPlayer(shotsEnemy) + touchPlayer(shotsMiniBoss1);
+            int hits = touchPlayer(shotsEnemy) + touchPlayer(shotsMiniBoss);
             if (hits > 0)
             {
                 Player.health -= shotDamage * hits;
@@ -223,7 +223,7 @@ namespace AlliedGalaxies
                 tokenPickedUp = true;
                 CurrentWeaponType = WeaponType.Triple;
             }
-            collectableCount += touchPlayer(Collectable1);
+            collectableCount += touchPlayer(Collectables);
         }
 
         public static void Draw(SpriteBatch spriteBatch)
@@ -232,11 +232,11 @@ namespace AlliedGalaxies
                 shot.Draw(spriteBatch);
             foreach (Sprite shot in shotsEnemy)
                 shot.Draw(spriteBatch);
-            foreach (Sprite shot in shotsMiniBoss1)
+            foreach (Sprite shot in shotsMiniBoss)
                 shot.Draw(spriteBatch);
             foreach (Sprite powerUp in PowerUps)
                 powerUp.Draw(spriteBatch);
-            foreach (Sprite collectable in Collectable1)
+            foreach (Sprite collectable in Collectables)
                 collectable.Draw(spriteBatch);
         }
     }

@@ -96,7 +96,7 @@ namespace AlliedGalaxies.Tests
         [Fact]
         public void Diamond_CountsTowardsTheBonusLevel() => GameThread.Play(game =>
         {
-            CollectDrop(game, WeaponManager.Collectable1, 10);
+            CollectDrop(game, WeaponManager.Collectables, 10);
             Assert.Equal(1, WeaponManager.collectableCount);
             Assert.Equal(WeaponManager.WeaponType.Normal, WeaponManager.CurrentWeaponType);
         });

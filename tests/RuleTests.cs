@@ -73,7 +73,7 @@ namespace AlliedGalaxies.Tests
             WeaponManager.Update(Elapsed(0), (SoundEffect)game["explosionEffect"]);
             Assert.Equal(70, Player.health);
             Assert.Single(WeaponManager.shotsEnemy);
-            Assert.Empty(WeaponManager.shotsMiniBoss1);
+            Assert.Empty(WeaponManager.shotsMiniBoss);
         });
 
         [Fact]
