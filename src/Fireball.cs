@@ -35,7 +35,7 @@ namespace AlliedGalaxies
         public static void addFireball()
         {
             randomLocationSet = random.Next(50, 400);
-            fireball = new Sprite(new Vector2(800f,(float)randomLocationSet),fireballText,baseInitialFrame1,new Vector2(-400f,0));
+            fireball = new Sprite(new Vector2(800f,randomLocationSet),fireballText,baseInitialFrame1,new Vector2(-400f,0));
 
             fireball.BoundingXPadding = 4;
             fireball.BoundingYPadding = 4;

@@ -81,7 +81,7 @@ namespace AlliedGalaxies
         float gameTimerScore = 0;
         float overallScore = 0;
 
-       System.Random random = new System.Random();
+       Random random = new Random();
 
        float spawn;
         public Game1()

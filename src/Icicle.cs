@@ -33,7 +33,7 @@ namespace AlliedGalaxies
         public static void addIce()
         {
             randomLocationSet = random.Next(150, 750);
-            ice = new Sprite(new Vector2((float)randomLocationSet,50),iceText,baseInitialFrame1,new Vector2(0,200));
+            ice = new Sprite(new Vector2(randomLocationSet,50),iceText,baseInitialFrame1,new Vector2(0,200));
 
             ice.BoundingXPadding = 4;
             ice.BoundingYPadding = 4;

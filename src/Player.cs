@@ -138,8 +138,6 @@ namespace AlliedGalaxies
         /// <param name="gameTime">Used for timing functions</param>
         private static void handleInput(GameTime gameTime, SoundEffect gunEffect)
         {
-            float delta = (float)gameTime.ElapsedGameTime.TotalSeconds;
-
             KeyboardState keyState = Keyboard.GetState();
 
 
@@ -153,9 +151,7 @@ namespace AlliedGalaxies
             playerMovement += handleKeyboardMovement(keyState);
 
             //gamepad movement
-            PlayerIndex playerIndex = new PlayerIndex();
-
-            GamePadState gamepadState = GamePad.GetState(playerIndex);
+            GamePadState gamepadState = GamePad.GetState(PlayerIndex.One);
 
 
             playerMovement += handleGamePadMovement(gamepadState);
@@ -210,7 +206,7 @@ namespace AlliedGalaxies
 
             if (y < Camera.WorldRectangle.Top + 50)
             {
-                y = MathHelper.Clamp(y, Camera.WorldRectangle.Top + 50, 00);
+                y = MathHelper.Clamp(y, Camera.WorldRectangle.Top + 50, 0.0f);
             }
 
 
