@@ -295,7 +295,7 @@ namespace AlliedGalaxies
             Player.Initialize(spritesheet, healthSheet,
                 new Rectangle(0, 0, 32, 32),
                 4,
-                new Vector2(100, 250));
+                GameManager.PlayerStartLoc);
 
             Fireball.Initialize(spritesheet, new Rectangle(0, 288, 32, 32), 9);
             Icicle.Initialize(spritesheet, new Rectangle(192, 256, 32, 32), 1);
